@@ -735,7 +735,7 @@ namespace PartyPlanner
         /// Images are chosen from the flags, not from button state, so the tray menu and the
         /// toolbar stay in step.
         /// </summary>
-        private void SetLobbyImages()
+        internal void SetLobbyImages()
         {
             lobbyUpCheck.BackgroundImage = plan.lobbyUpMode
                                                ? Properties.Resources.lobbyUpActive

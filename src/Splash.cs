@@ -20,6 +20,9 @@ namespace PartyPlanner
         public Splash()
         {
             InitializeComponent();
+            // The window is made on this thread, which owns it, before the fade thread reads its
+            // handle.
+            CreateHandle();
             // The fade runs off the constructor's thread, so the caller does not wait while it
             // plays.
             Thread aThread = new Thread(new ThreadStart(this.Fade));
@@ -33,7 +36,8 @@ namespace PartyPlanner
         {
             AnimateWindow(this.Handle, 768, AW_BLEND);
             AnimateWindow(this.Handle, 768, AW_BLEND | AW_HIDE);
-            Close();
+            // The form is closed on the thread that owns it.
+            BeginInvoke(new MethodInvoker(Close));
         }
 
     }
