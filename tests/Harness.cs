@@ -121,13 +121,16 @@ namespace PartyPlanner.Tests
         /// <summary>Where the window is on the screen now.</summary>
         protected static Rectangle Where(PokerWatcher watcher)
         {
-            var r = new PokerToucher(watcher.myToucher.m_hWnd).Windowplacement.normal;
-            return Rectangle.FromLTRB(r.left, r.top, r.right, r.bottom);
+            return Rect(watcher.myToucher.Windowplacement.normal);
         }
 
         protected static Rectangle Where(Slot slot)
         {
-            var r = slot.windowPlacement.normal;
+            return Rect(slot.windowPlacement.normal);
+        }
+
+        private static Rectangle Rect(WindowHandler.RECT r)
+        {
             return Rectangle.FromLTRB(r.left, r.top, r.right, r.bottom);
         }
 
