@@ -220,8 +220,7 @@ namespace PartyPlanner
             {
                 Delete();
             }
-            // Shift+arrow moves by 10 pixels; the plain-arrow block below also matches, so
-            // Shift+Left moves 11 pixels in all.
+            // Shift+arrow moves by 10 pixels, a plain arrow by 1.
             if ((e.KeyCode == Keys.Left && e.Shift) || (e.KeyCode == Keys.Right && e.Shift) || (e.KeyCode == Keys.Up && e.Shift) || (e.KeyCode == Keys.Down && e.Shift))
             {
                 if (e.KeyCode == Keys.Left)
@@ -242,8 +241,7 @@ namespace PartyPlanner
                 }
                 e.Handled = true;
             }
-
-            if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
+            else if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
             {
                 if (e.KeyCode == Keys.Left)
                 {

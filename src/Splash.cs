@@ -17,12 +17,14 @@ namespace PartyPlanner
         const int AW_BLEND = 0x00080000;
         const int AW_HIDE = 0x00010000;
 
+        private IntPtr fadeHandle;
+
         public Splash()
         {
             InitializeComponent();
-            // The window is made on this thread, which owns it, before the fade thread reads its
-            // handle.
-            CreateHandle();
+            // The window is made on this thread, which owns it, and its handle is read here for
+            // the fade thread.
+            fadeHandle = Handle;
             // The fade runs off the constructor's thread, so the caller does not wait while it
             // plays.
             Thread aThread = new Thread(new ThreadStart(this.Fade));
@@ -34,8 +36,8 @@ namespace PartyPlanner
         }
         public void Fade()
         {
-            AnimateWindow(this.Handle, 768, AW_BLEND);
-            AnimateWindow(this.Handle, 768, AW_BLEND | AW_HIDE);
+            AnimateWindow(fadeHandle, 768, AW_BLEND);
+            AnimateWindow(fadeHandle, 768, AW_BLEND | AW_HIDE);
             // The form is closed on the thread that owns it.
             BeginInvoke(new MethodInvoker(Close));
         }

@@ -2,6 +2,7 @@
  * One test for each job a user runs from the toolbar, the config bar, the overlays and the tray,
  * with the poker client stand-in where the job needs windows.
  */
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,8 +22,18 @@ namespace PartyPlanner.Tests
             Shutdown();
             Properties.Settings.Default.vertimode = true;
             Properties.Settings.Default.partyPlannerLocation = new Point(300, 220);
+            // Cross-thread use of a form throws, as it does under a debugger.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            var splash = new Splash();
+            splash.Show();
 
             Start();
+            var until = DateTime.Now.AddSeconds(5);
+            while (!splash.IsDisposed && DateTime.Now < until)
+                Pump();
+            Control.CheckForIllegalCrossThreadCalls = false;
+
+            Assert.That(splash.IsDisposed, "splash fades and closes");
 
             Assert.That(plan.slotPlan.Select(s => s.type), Is.EqualTo(new[] {PokerTables.PARTY_TABLE, PokerTables.PARTY_LOBBY}));
             Assert.That(planner.Visible && planner.Height > planner.Width, "shown upright");
