@@ -115,35 +115,35 @@ namespace PartyPlanner
         /// <param name="m"></param>
         protected override unsafe void WndProc(ref System.Windows.Forms.Message m)
         {
-            const int WindowPosChanging = 532;
+            const int WM_SIZING = 532;
             const int MinWidth = 492; // which means that Height = 367 - the docked height 
 
             switch (m.Msg)
             {
-                case WindowPosChanging:
+                case WM_SIZING:
                     if (aspectRatio != 0)
                     {
                         // The RECT is rewritten in place before the base WndProc runs, so Windows
                         // uses the clamped size.
-                        int* temp = (int*)m.LParam.ToPointer();  // 0 = left, 4 = top, 8 = right, 12 = bottom
-                        int newWidth = *((int*)temp + 2) - *((int*)temp + 0); 
+                        int* rect = (int*)m.LParam.ToPointer();  // 0 = left, 4 = top, 8 = right, 12 = bottom
+                        int newWidth = *(rect + 2) - *(rect + 0); 
                         // Widths below MinWidth snap to 486 by 367, widths above 796 snap to 796
                         // by 579, and anything between gets a height from the ratio: with ratio
                         // 0.75, frame width 16 and frame height 39, a width of 600 gives 0.75 ×
                         // 584 + 39 = 477.
                         if (newWidth < MinWidth)
                         {
-                            *((int*)temp + 2) = *((int*)temp + 0) + MinWidth - 6; 
-                            *((int*)temp + 3) = *((int*)temp + 1) + 367; 
+                            *(rect + 2) = *(rect + 0) + MinWidth - 6; 
+                            *(rect + 3) = *(rect + 1) + 367; 
                         }
                         else if (newWidth > 796)
                         {
-                            *((int*)temp + 2) = *((int*)temp + 0) + 796; 
-                            *((int*)temp + 3) = *((int*)temp + 1) + 579; 
+                            *(rect + 2) = *(rect + 0) + 796; 
+                            *(rect + 3) = *(rect + 1) + 579; 
                         }
                         else
                         {
-                            *((int*)temp + 3) = (int)(aspectRatio * (newWidth - nonClientWidth)) + *((int*)temp + 1) + nonClientHeight;
+                            *(rect + 3) = (int)(aspectRatio * (newWidth - nonClientWidth)) + *(rect + 1) + nonClientHeight;
                         }
                     }
                     break;
