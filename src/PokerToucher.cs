@@ -26,7 +26,7 @@ namespace PartyPlanner
         //for ShowWindow messages 
         public const int SW_HIDE = 0;
         public const int SW_NORMAL = 1;
-        public const int SW_MINIMZE = 2;
+        public const int SW_SHOWMINIMIZED = 2;
 
 
         /// <summary>
@@ -95,8 +95,7 @@ namespace PartyPlanner
 
             catch
             {
-                Form X = new Form();
-                X.ShowDialog();
+                new Form().ShowDialog();
             }
           
         }
@@ -117,7 +116,7 @@ namespace PartyPlanner
         /// </summary>
         public void Minimize()
         {
-            ShowWindow(m_hWnd, SW_MINIMZE);
+            ShowWindow(m_hWnd, SW_SHOWMINIMIZED);
         }
 
         /// <summary>
