@@ -85,15 +85,15 @@ namespace PartyPlanner
         /// <summary>
         /// Counts the slots that have no watcher.
         /// </summary>
-        public int Used()
+        public int Unused()
         {
-            int used = 0;
+            int unused = 0;
             foreach (Slot s in this)
             {
                 if (s.myPokerWatcher == null)
-                    used++;
+                    unused++;
             }
-            return used;
+            return unused;
         }
 
 
