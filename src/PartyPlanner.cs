@@ -905,7 +905,7 @@ namespace PartyPlanner
         /// </summary>
         private void performanceTuningToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var t = new TuningForm(plan);
+            new TuningForm(plan);
         }
 
         private void trayIcon_MouseClick(object sender, MouseEventArgs e)

@@ -134,16 +134,14 @@ namespace PartyPlanner
         private void addTableButton_Click(object sender, EventArgs e)
         {
             invisibleButton.Select();
-            // The second argument is 0 for a table slot and 1 for a lobby slot in
-            // addLobbyButton_Click.
-            Slot slot = new Slot(plan, 0);
+            Slot slot = new Slot(plan, PokerTables.PARTY_TABLE);
             plan.slotPlan.Add(slot);
         }
 
         private void addLobbyButton_Click(object sender, EventArgs e)
         {
             invisibleButton.Select();
-            Slot slot = new Slot(plan, 1);
+            Slot slot = new Slot(plan, PokerTables.PARTY_LOBBY);
             plan.slotPlan.Add(slot);
         }
 
@@ -221,8 +219,7 @@ namespace PartyPlanner
             this.Height = swap;
             foreach (Control myControl in this.Controls)
             {
-                Point temp = myControl.Location;
-                swap = temp.X;
+                swap = myControl.Location.X;
                 swap2 = myControl.Location.Y;
                 myControl.Location = new Point(swap2, swap);
 
